@@ -72,7 +72,6 @@ public class Scene
 
 		wheels = player.AddComponent<PlayerScript>();
 		car = player.AddComponent<RCCCarControllerV2>();
-		wheels.player = player;
 		wheels.fl = Wheel("front left", out wheels.Wfl, out wheels.Wfl2, out wheels.lefttwheelParticleFL, out wheels.sandParticlesFrontLeft);
 		wheels.fr = Wheel("front right", out wheels.Wfr, out wheels.Wfr2, out wheels.rightwheelParticleFR, out wheels.sandParticlesFrontRight);
 		wheels.rr = Wheel("rear right", out wheels.Wrr, out wheels.Wrr2, out wheels.rightwheelParticleRR, out wheels.sandParticlesRearRight);

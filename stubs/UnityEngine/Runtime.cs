@@ -73,7 +73,6 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale) { lastPlayed = clip; }
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute { }
 }
 
