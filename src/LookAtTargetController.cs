@@ -17,27 +17,27 @@ public class LookAtTargetController : MonoBehaviour
 	// Update is called once per frame
 	void LateUpdate ()
 	{
-		// The first non-null slot from index 0 upward wins. Target needs at least as many entries
-		// as the index of that slot plus one.
-		if (Target [0] != null)
+		// The first non-null slot from index 0 upward wins; slots past the end of Target count as
+		// empty.
+		if (Target.Length > 0 && Target [0] != null)
 				tarObj = Target [0];
-		else if (Target [1] != null)
+		else if (Target.Length > 1 && Target [1] != null)
 				tarObj = Target [1];
-        else if (Target[2] != null)
+        else if (Target.Length > 2 && Target[2] != null)
             tarObj = Target[2];
-         else if (Target[3] != null)
+         else if (Target.Length > 3 && Target[3] != null)
             tarObj = Target[3];
-         else if (Target[4] != null)
+         else if (Target.Length > 4 && Target[4] != null)
             tarObj = Target[4];
-         else if (Target[5] != null)
+         else if (Target.Length > 5 && Target[5] != null)
             tarObj = Target[5];
-         else if (Target[6] != null)
+         else if (Target.Length > 6 && Target[6] != null)
             tarObj = Target[6];
-         else if (Target[7] != null)
+         else if (Target.Length > 7 && Target[7] != null)
             tarObj = Target[7];
-         else if (Target[8] != null)
+         else if (Target.Length > 8 && Target[8] != null)
             tarObj = Target[8];
-         else if (Target[9] != null)
+         else if (Target.Length > 9 && Target[9] != null)
             tarObj = Target[9];
 		
 		

@@ -156,6 +156,7 @@ if (pA == true && movement==false ) {
 		
 		// Arrival is a 2 x 2 square in x and z around the point, with height ignored. A point
 		// raised above the path still counts as reached once it is overhead.
+		if(pA == true)
 		if(transform.position.x <= pointa.transform.position.x+1	)
 		if(transform.position.x >= pointa.transform.position.x-1	)
 		if(transform.position.z <= pointa.transform.position.z+1	)
@@ -165,8 +166,9 @@ if (pA == true && movement==false ) {
 			}
 		
 		
-		// The checks run a to h in one frame. If the next point also lies within 1 unit, the
-		// target can advance more than one step in a single frame.
+		// Only the point being approached is checked. The checks run a to h in one frame, so if
+		// the next point also lies within 1 unit, the target can advance more than one step.
+		if(pB == true)
 		if(transform.position.x <= pointb.transform.position.x+1	)
 		if(transform.position.x >= pointb.transform.position.x-1	)
 		if(transform.position.z <= pointb.transform.position.z+1	)
@@ -177,6 +179,7 @@ if (pA == true && movement==false ) {
 		
 		
 		
+		if(pC == true)
 		if(transform.position.x <= pointc.transform.position.x+1	)
 		if(transform.position.x >= pointc.transform.position.x-1	)
 		if(transform.position.z <= pointc.transform.position.z+1	)
@@ -187,6 +190,7 @@ if (pA == true && movement==false ) {
 		
 		
 		
+		if(pD == true)
 		if(transform.position.x <= pointd.transform.position.x+1	)
 		if(transform.position.x >= pointd.transform.position.x-1	)
 		if(transform.position.z <= pointd.transform.position.z+1	)
@@ -195,6 +199,7 @@ if (pA == true && movement==false ) {
              pB = false; pA = false; pC = false; pD = false; pE = true; pF = false; pG = false; pH = false;
 			} 
 		
+		if(pE == true)
 		if(transform.position.x <= pointe.transform.position.x+1	)
 		if(transform.position.x >= pointe.transform.position.x-1	)
 		if(transform.position.z <= pointe.transform.position.z+1	)
@@ -203,6 +208,7 @@ if (pA == true && movement==false ) {
 			 pB = false; pA = false; pC = false; pD = false; pE = false; pF = true; pG = false; pH = false;
 			} 
 		
+		if(pF == true)
 		if(transform.position.x <= pointf.transform.position.x+1	)
 		if(transform.position.x >= pointf.transform.position.x-1	)
 		if(transform.position.z <= pointf.transform.position.z+1	)
@@ -212,6 +218,7 @@ if (pA == true && movement==false ) {
 			} 
 		
 		
+		if(pG == true)
 		if(transform.position.x <= pointg.transform.position.x+1	)
 		if(transform.position.x >= pointg.transform.position.x-1	)
 		if(transform.position.z <= pointg.transform.position.z+1	)
@@ -221,6 +228,7 @@ if (pA == true && movement==false ) {
 			} 
 		
 		
+		if(pH == true)
 		if(transform.position.x <= pointh.transform.position.x+1	)
 		if(transform.position.x >= pointh.transform.position.x-1	)
 		if(transform.position.z <= pointh.transform.position.z+1	)

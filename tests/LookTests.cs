@@ -5,9 +5,12 @@ public class LookTests
 {
 	readonly Scene scene = Play.Level(3);
 
-	[Fact]
-	public void WalkerGoesAThroughHAndBackToA()
+	[Theory]
+	[InlineData(10, 10)]
+	[InlineData(20, -5)] // b on the way from d to e, so the way from b to c runs through d
+	public void WalkerGoesAThroughHAndBackToA(float bx, float bz)
 	{
+		scene.walker.pointb.transform.position = new Vector3(bx, 0, bz);
 		string headings = scene.Heading();
 		for (int i = 0; i < 30; i++)
 		{
@@ -52,6 +55,10 @@ public class LookTests
 		watcher.Target[0] = null;
 		watcher.Target[2] = null;
 		player.position = new Vector3(-50, 0, 0);
+		Engine.Frame(1);
+		Assert.Equal(Quaternion.LookRotation(player.position - watcher.transform.position), watcher.transform.rotation);
+		watcher.Target = new Transform[3];
+		player.position = new Vector3(-50, 0, -60);
 		Engine.Frame(1);
 		Assert.Equal(Quaternion.LookRotation(player.position - watcher.transform.position), watcher.transform.rotation);
 	}
