@@ -122,8 +122,8 @@ public class gameplay : MonoBehaviour
             checkpointcount = 7;
         }
 
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen awake during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen awake during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         coins = 0;
 		cambool = false;
         index = 0;
