@@ -72,11 +72,11 @@ public class Movementpoints : MonoBehaviour {
 // Only the first true flag in this chain is acted on, so if several are set, the earlier letter
 // takes priority.
 if (pA == true && movement==false ) {
-			Vector3 targetPostpcAbove = pointa.transform.position;
+			Vector3 targetPosition = pointa.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
 			// The turn rate here is a fixed 2.0; the public smooth field is not used.
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			// MoveTowards never overshoots, so the object settles exactly on the point if speed
 			// allows.
@@ -84,64 +84,64 @@ if (pA == true && movement==false ) {
 		
 		}else if (pB == true && movement==false) {
 
-			Vector3 targetPostpcAbove = pointb.transform.position;
+			Vector3 targetPosition = pointb.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointb.transform.position, Time.deltaTime * speed);
 			
 		}else if (pC == true && movement==false ) {
 
-			Vector3 targetPostpcAbove = pointc.transform.position;
+			Vector3 targetPosition = pointc.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointc.transform.position, Time.deltaTime * speed);
 			
 		}else if (pD == true && movement==false) {
 
-			Vector3 targetPostpcAbove = pointd.transform.position;
+			Vector3 targetPosition = pointd.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointd.transform.position, Time.deltaTime * speed);
 		
 		}else if (pE == true && movement==false) {
 
-			Vector3 targetPostpcAbove = pointe.transform.position;
+			Vector3 targetPosition = pointe.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointe.transform.position, Time.deltaTime * speed);
 		
 		}else if (pF == true && movement==false) {
 
-			Vector3 targetPostpcAbove = pointf.transform.position;
+			Vector3 targetPosition = pointf.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointf.transform.position, Time.deltaTime * speed);
 		
 		}else if (pG == true && movement==false) {
 
-			Vector3 targetPostpcAbove = pointg.transform.position;
+			Vector3 targetPosition = pointg.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointg.transform.position, Time.deltaTime * speed);
 		
 		}else if (pH == true && movement==false) {
 
-			Vector3 targetPostpcAbove = pointh.transform.position;
+			Vector3 targetPosition = pointh.transform.position;
 		
-			Quaternion targetRotationpcAbove = Quaternion.LookRotation (targetPostpcAbove - transform.position, Vector3.up);
-			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotationpcAbove, Time.deltaTime * 2.0f);
+			Quaternion targetRotation = Quaternion.LookRotation (targetPosition - transform.position, Vector3.up);
+			transform.rotation = Quaternion.Slerp (transform.rotation, targetRotation, Time.deltaTime * 2.0f);
 			
 			transform.position = Vector3.MoveTowards (transform.position, pointh.transform.position, Time.deltaTime * speed);
 		
