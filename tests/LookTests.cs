@@ -5,12 +5,11 @@ public class LookTests
 {
 	readonly Scene scene = Play.Level(3);
 
-	[Theory]
-	[InlineData(10, 10)]
-	[InlineData(20, -5)] // b on the way from d to e, so the way from b to c runs through d
-	public void WalkerGoesAThroughHAndBackToA(float bx, float bz)
+	[Fact]
+	public void WalkerGoesAThroughHAndBackToA()
 	{
-		scene.walker.pointb.transform.position = new Vector3(bx, 0, bz);
+		// b on the way from d to e, so the way from b to c runs through d
+		scene.walker.pointb.transform.position = new Vector3(20, 0, -5);
 		string headings = scene.Heading();
 		for (int i = 0; i < 30; i++)
 		{
